@@ -31,7 +31,7 @@ public class ConfigManager : MonoBehaviour
         configParams[4] = "Tutorial";
         configParams[5] = "Vibration";
         configParams[6] = "Difficulty";
-        configParams[7] = "ChosenSkin";
+        configParams[7] = "SkinChosen";
         configParams[8] = "TotalScore";
         configParams[9] = "TotalRuns";
         configParams[10] = "RateOurGame";

@@ -5,7 +5,6 @@ namespace GoogleMobileAds.Api
     using GoogleMobileAds.Common;
 
     /// <summary> Represents the position of an ad within the app layout. </summary>
-    [ExcludeFromCodeCoverage]
     public enum AdPosition
     {
         /// <summary> Represents the top of the screen. </summary>

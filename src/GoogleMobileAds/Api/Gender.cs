@@ -5,7 +5,6 @@ namespace GoogleMobileAds.Api
     using GoogleMobileAds.Common;
 
     /// <summary> Gender values that can be used for targeting. </summary>
-    [ExcludeFromCodeCoverage]
     public enum Gender
     {
         /// <summary> User gender is unknown. </summary>

@@ -6,7 +6,6 @@ namespace GoogleMobileAds.Api
     using GoogleMobileAds.Common;
 
     /// <summary> Enum representing AdLoader Native Ad Type.</summary>
-    [ExcludeFromCodeCoverage]
     public enum NativeAdType
     {
         /// <summary> NativeAd with CustomTemplate format.</summary>
