@@ -16,6 +16,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     private RewardBasedVideoAd rewardBasedVideo;
     float deltaTime = 0.0f;
     float Counter = 0.0f;
+    bool rewarded;
     private static string outputMessage = string.Empty;
 
     public static string OutputMessage
@@ -162,8 +163,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void HandleInterstitialClosed(object sender, EventArgs args)
     {
-        // Closing an interstitial clears surfing through Pause.
+        // Closing an interstitial clears surfing through Pause and loads the next one.
         GameObject.Find("MenuManager").GetComponent<MenuManager>().Pause();
+        RequestInterstitial();
         MonoBehaviour.print("HandleInterstitialClosed event received");
     }
 
@@ -199,6 +201,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        // Closing the video before the reward refuses the second chance. The next video is loaded.
+        if (!rewarded)
+        {
+            GameObject.Find("DeathManager").GetComponent<DeathController>().RefuseSecondChance();
+        }
+        rewarded = false;
+        RequestRewardBasedVideo();
         MonoBehaviour.print("HandleRewardBasedVideoClosed event received");
     }
 
@@ -207,6 +216,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         // Resets the ad counter in memory and in PlayerPrefs, so both start again from zero.
         Counter = 0;
         PlayerPrefs.SetFloat("NewCounterAd", 0);
+        rewarded = true;
         GameObject.Find("DeathManager").GetComponent<DeathController>().SecondChance();
 
         string type = args.Type;

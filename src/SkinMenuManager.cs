@@ -20,7 +20,7 @@ public class SkinMenuManager : MonoBehaviour
         // Indices are saved as floats and cast to int. "SkinSelected" is the equipped skin;
         // "SkinChosen" is the one being browsed.
         ChangeSkin((int)PlayerPrefs.GetFloat("SkinSelected"));
-        SetMenuSkin((int)PlayerPrefs.GetFloat("SkinSelected"));
+        SetMenuSkin((int)PlayerPrefs.GetFloat("SkinChosen"));
         // The frame shows only when the player's current controller matches the browsed skin's
         // controller.
         if (PlayerController.pc.gameObject.GetComponent<Animator>().runtimeAnimatorController.Equals(GetComponent<SkinResources>().animationControllers[(int)PlayerPrefs.GetFloat("SkinChosen")]))

@@ -40,7 +40,7 @@ public class SkinResources : MonoBehaviour
         // menu is open.
         progression[0] = string.Empty;
         progression[1] = "Actual Highscore: " + PlayerPrefs.GetFloat("HighScore").ToString();
-        progression[2] = "(" + PlayerPrefs.GetFloat("TotalRuns").ToString() + "/80)";
+        progression[2] = "(" + PlayerPrefs.GetFloat("TotalRuns").ToString() + "/50)";
         progression[3] = "(" + PlayerPrefs.GetFloat("TotalCloseTurns").ToString() + "/800)";
         progression[4] = "Actual Highscore: " + PlayerPrefs.GetFloat("HighScore").ToString();
         progression[5] = "(" + PlayerPrefs.GetFloat("TotalCloseTurns").ToString() + "/1600)";

@@ -242,30 +242,38 @@ public class JobTests
     }
 
     [Fact]
-    public void AdsPauseTheRunAndGiveOneSecondChancePerLoadedVideo()
+    public void AdsPauseTheRunEachTimeAndGiveASecondChanceForEachWatchedVideo()
     {
         Start();
         Host.Tap();
         Host.Run(57);
         Assert.Equal(1f, PlayerPrefs.GetFloat("NewCounterAd"), 2);
         GoogleMobileAdsDemoScript ads = Get<GoogleMobileAdsDemoScript>("Ads");
-        ads.ShowInterstitial();
-        Assert.False(Player.surfing);
+        for (int i = 0; i < 2; i++)
+        {
+            Get<MenuManager>("MenuManager").Resume(Host.Named("PausePanel"));
+            ads.ShowInterstitial();
+            Assert.False(Player.surfing);
+        }
 
         Get<MenuManager>("MenuManager").Resume(Host.Named("PausePanel"));
-        Player.transform.position = new Vector3(-5.8f, 0f, 0f);
-        Host.Run(1);
-        Assert.False(Player.surfing);
-        ads.ShowRewardBasedVideo();
-        Assert.True(Player.surfing);
+        foreach (float border in new[] { -5.8f, 5.8f })
+        {
+            Player.transform.position = new Vector3(border, 0f, 0f);
+            Host.Run(1);
+            Assert.False(Player.surfing);
+            ads.ShowRewardBasedVideo();
+            Assert.True(Player.surfing);
+        }
         Assert.Equal(0f, PlayerPrefs.GetFloat("NewCounterAd"));
 
+        // The player closes the next video before its reward.
         Player.transform.position = new Vector3(0f, 0f, 0f);
         Host.Run(1);
         Player.transform.position = new Vector3(-5.8f, 0f, 0f);
         Host.Run(1);
         PlayerController dead = Player;
-        ads.ShowRewardBasedVideo();
+        ads.HandleRewardBasedVideoClosed(null, EventArgs.Empty);
         Assert.False(Player.surfing);
         Assert.False(Host.Named("SecondChancePanel").activeSelf);
         Host.Run(10);
@@ -275,8 +283,11 @@ public class JobTests
     [Fact]
     public void SkinsMenuWrapsShowsLocksAndEquipsOnlyUnlockedSkins()
     {
-        Start();
+        Start(("SkinChosen", 1f));
         SkinMenuManager menu = Get<SkinMenuManager>("SkinMenu");
+        Assert.Equal("locked portrait 1", Get<Image>("Portrait").sprite.name);
+        Assert.False(menu.frameSelected.activeSelf);
+        menu.MoveLeft();
         menu.MoveLeft();
         Assert.Equal(5f, PlayerPrefs.GetFloat("SkinChosen"));
         menu.MoveRight();
@@ -314,7 +325,7 @@ public class JobTests
         Host.Run(1);
         SkinResources skins = Get<SkinResources>("SkinMenu");
         Assert.Equal(new[] { true, false, false, false, false, false }, skins.locked);
-        Assert.Equal("(49/80)", skins.progression[2]);
+        Assert.Equal("(49/50)", skins.progression[2]);
 
         PlayerPrefs.SetFloat("HighScore", 500f);
         PlayerPrefs.SetFloat("TotalRuns", 50f);
@@ -326,7 +337,7 @@ public class JobTests
         PlayerPrefs.SetFloat("TotalCloseTurns", 1600f);
         Host.Run(1);
         Assert.All(skins.locked, Assert.True);
-        Assert.Equal(new[] { "", "Actual Highscore: 2500", "(50/80)", "(1600/800)", "Actual Highscore: 2500", "(1600/1600)" }, skins.progression);
+        Assert.Equal(new[] { "", "Actual Highscore: 2500", "(50/50)", "(1600/800)", "Actual Highscore: 2500", "(1600/1600)" }, skins.progression);
     }
 
     [Fact]
