@@ -107,7 +107,7 @@ public class SkinMenuManager : MonoBehaviour
         if (PlayerPrefs.GetFloat("SkinChosen") <= 0)
         {
            
-            PlayerPrefs.SetFloat("SkinChosen", (float)(skinResource.miniatures.Length -1));
+            PlayerPrefs.SetFloat("SkinChosen", skinResource.miniatures.Length -1);
         }
         else
         {
